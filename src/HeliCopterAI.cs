@@ -95,6 +95,7 @@ public class HeliCopterAI : MonoBehaviour {
 					if (togglePosition) {
 						stop = true;
 						timer = 15;
+						count = count + 1;
 
 						currentPoint = point [0];
 					}
