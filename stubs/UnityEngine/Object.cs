@@ -77,10 +77,7 @@ namespace UnityEngine {
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
 
-		public Vector3 eulerAngles {
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler (value.x, value.y, value.z); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		// Moves along the transform's own axes.
 		public void Translate (Vector3 translation) { position = position + rotation * translation; }
