@@ -63,11 +63,11 @@ public class MouseLok : MonoBehaviour
 				distance = Mathf.Clamp(distance - Input.GetAxis("Mouse ScrollWheel") * 5, distanceMin, distanceMax);
 				
 				RaycastHit hit;
-				// The obstruction shortening happens after the clamp and is stored in the field.
+				// An obstruction pulls the camera in to it, after the clamp and stored in the field.
 				// It can go below distanceMin, and the next frame starts from the shortened value.
 				if (Physics.Linecast (target.position, transform.position, out hit)) 
 				{
-					distance -=  hit.distance;
+					distance =  hit.distance;
 				}
 				Vector3 negDistance = new Vector3(0.0f, 0.0f, -distance);
 				Vector3 position = rotation * negDistance + target.position;

@@ -45,13 +45,13 @@ public class LevelTests : SceneTest {
 		Scenes.Level ();
 		MouseLok orbit = Scenes.Find<MouseLok> ("Camera");
 		BoxCollider wall = Scenes.At ("Wall", 0, 0, -2.5f).gameObject.AddComponent<BoxCollider> ();
-		Engine.Frame (0.1f);
-		Assert.Equal (new Vector3 (0, 0, -3), orbit.transform.position);
+		Frames (2, 0.1f);
+		Assert.Equal (new Vector3 (0, 0, -2), orbit.transform.position);
 		wall.enabled = false;
 		Input.axes["Mouse X"] = 0.5f;
 		Engine.Frame (0.1f);
-		Assert.Equal (3.6f, orbit.transform.eulerAngles.y, 3);
-		Assert.Equal (3, orbit.transform.position.magnitude, 3);
+		Assert.Equal (2.4f, orbit.transform.eulerAngles.y, 3);
+		Assert.Equal (2, orbit.transform.position.magnitude, 3);
 		Input.axes["Mouse Y"] = -100;
 		Input.axes["Mouse ScrollWheel"] = -10;
 		Engine.Frame (0.1f);
